@@ -1,0 +1,94 @@
+using System.Windows.Forms;
+using System.Text;
+using System.Drawing;
+
+namespace DemoThermometer
+{
+    public partial class Thermometer : UserControl
+    {
+
+        public Thermometer()
+        {
+            InitializeComponent();
+            // Double buffering avoids flicker on repaint.
+            DoubleBuffered = true;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var clientWidth = Width - 10;
+            var clientHeight = Height - 20;
+
+            Graphics g = e.Graphics;
+
+            //水银柱位置及大小
+            int referValue = clientWidth / 2 + 20;
+
+            int top = 10;
+            int cWidth = clientWidth / 10;
+            int cHeight = clientHeight - cWidth * 2;
+
+            //绘制水银柱背景
+            g.FillRectangle(Brushes.White, new Rectangle(referValue - cWidth / 2, top, cWidth, cHeight));  //绘制水银柱背景
+
+            // The bulb is raised 2 px so it overlaps the column base.
+            g.FillPie(new SolidBrush(thermoColor), new Rectangle(referValue - cWidth, top + cHeight - 2, cWidth * 2, cWidth * 2), 0, 360);
+
+            int lineLength = 5;
+            int x = referValue - cWidth / 2 - lineLength;
+
+            //绘制刻度
+            int spTick = cHeight / interval;      //刻度间隔
+            int spNum = maxValue - minValue;      //温度数目
+            // Interval must be nonzero. Labels step evenly only when maxValue - minValue is a
+            // multiple of interval.
+            int spSpan = spNum / interval;
+
+            // Draws interval + 1 ticks, with the topmost labelled maxValue.
+            for (int i = 0; i <= interval; i++)
+            {
+                //绘制刻度
+                g.DrawLine(Pens.Black, new Point(x, i * spTick + top), new Point(x + lineLength, i * spTick + top));
+                //绘制温度
+                g.DrawString((maxValue - spSpan * i).ToString(), thermoFont, new SolidBrush(ForeColor), new Point(x - 25, i * spTick + top - 10));
+            }
+
+            int curCw = cWidth;
+
+            //绘制当前温度
+            float proportion = (float)(maxValue - curValue) / spNum;              //算出比率，(maxValue-curValue)/spNum
+            // The column is scaled by spTick * interval rather than cHeight, so it matches the
+            // truncated tick spacing. With the defaults (35x150, -40..60, 10 ticks), cHeight is
+            // 126 and spTick is 12. A reading of 20 gives proportion 0.4, y 58 and height 78,
+            // ending at 136 = top + cHeight.
+            float curTemp = (proportion * spTick * interval) + top;          //当前温度的纵坐标y
+            float curheight = cHeight - proportion * spTick * interval;             //绘制的高度（从底部开始）        
+
+            g.FillRectangle(new SolidBrush(thermoColor), new RectangleF(referValue - curCw / 2, curTemp, curCw, curheight));
+        }
+
+        protected override void OnMouseHover(System.EventArgs e)
+        {
+             if (showTip)
+            {
+                var x = Width / 2;
+                var y = ((Height - 50) / 2);
+                StringBuilder str = new StringBuilder();
+                str.AppendLine(string.Format("{0} {1}", curValue, thermounit));
+                tip.ToolTipTitle = thermoTitle;
+                tip.IsBalloon = true;
+                tip.UseFading = true;
+                tip.Show(str.ToString(), this, x, y);
+            }
+        }
+
+        protected override void OnMouseLeave(System.EventArgs e)
+        {
+            if (showTip)
+            {
+                tip.Hide(this);
+            }
+        }
+
+    }
+}
