@@ -66,7 +66,7 @@ namespace Tests
             {
                 AssertColor(Color.Blue, shot, 10, 28);
                 AssertColor(Color.Blue, shot, 99, 28);
-                AssertColor(Color.White, shot, 100, 28);
+                AssertColor(Color.SkyBlue, shot, 100, 28);
                 AssertColor(Color.Black, shot, 150, 31);
                 for (int i = 0; i <= 12; i++)
                 {
@@ -102,7 +102,7 @@ namespace Tests
             var t = new Thermometer { CurValue = 20 };
             using (var shot = Paint(t, 35, 150))
             {
-                AssertColor(Color.White, shot, 31, 57);
+                AssertColor(Color.SkyBlue, shot, 31, 57);
                 AssertColor(Color.Blue, shot, 31, 58);
                 AssertColor(Color.Blue, shot, 32, 135);
                 AssertColor(Color.Blue, shot, 32, 137);

@@ -126,7 +126,7 @@ namespace DemoRuler
             int y = h / 2 + 10;
             int width = w;
             int height = h / 5;
-            g.FillRectangle(Brushes.White, new Rectangle(x, y, width, height));
+            g.FillRectangle(new SolidBrush(backGroundColor), new Rectangle(x, y, width, height));
             g.DrawRectangle(Pens.Black, new Rectangle(x, y, width, height));
             int num = 5;
             int yy = y - num;

@@ -29,7 +29,7 @@ namespace DemoThermometer
             int cHeight = clientHeight - cWidth * 2;
 
             //绘制水银柱背景
-            g.FillRectangle(Brushes.White, new Rectangle(referValue - cWidth / 2, top, cWidth, cHeight));  //绘制水银柱背景
+            g.FillRectangle(new SolidBrush(backGroundColor), new Rectangle(referValue - cWidth / 2, top, cWidth, cHeight));  //绘制水银柱背景
 
             // The bulb is raised 2 px so it overlaps the column base.
             g.FillPie(new SolidBrush(thermoColor), new Rectangle(referValue - cWidth, top + cHeight - 2, cWidth * 2, cWidth * 2), 0, 360);
