@@ -49,6 +49,8 @@ namespace Tests
                     AssertLabel(shot, c.ThermoFont, labels[i], 5, i * 26);
                 }
             }
+            AssertEachInvalidates(c, () => c.Interval = 4, () => c.MinValue = 10, () => c.MaxValue = 90, () => c.CurValue = 20,
+                () => c.ThermoColor = Color.Green, () => c.BackGroundColor = Color.Yellow, () => c.ThermoFont = SystemFonts.DefaultFont);
         }
 
         [Fact]
@@ -75,6 +77,8 @@ namespace Tests
                 AssertLabel(shot, r.ThermoFont, "0", 5, 5);
                 AssertLabel(shot, r.ThermoFont, "12", 182, 5);
             }
+            AssertEachInvalidates(r, () => r.Interval = 4, () => r.MinValue = 1, () => r.MaxValue = 9, () => r.CurValue = 2,
+                () => r.ThermoColor = Color.Green, () => r.BackGroundColor = Color.Yellow, () => r.ThermoFont = SystemFonts.DefaultFont);
         }
 
         [Fact]
@@ -111,6 +115,8 @@ namespace Tests
                 AssertLabel(shot, t.ThermoFont, "60", 1, 0);
                 AssertLabel(shot, t.ThermoFont, "-40", 1, 120);
             }
+            AssertEachInvalidates(t, () => t.Interval = 4, () => t.MinValue = 0, () => t.MaxValue = 40, () => t.CurValue = 30,
+                () => t.ThermoColor = Color.Green, () => t.BackGroundColor = Color.Yellow, () => t.ThermoFont = SystemFonts.DefaultFont);
         }
 
         [Fact]
@@ -158,10 +164,8 @@ namespace Tests
         // shows while the mouse hovers and hides when it leaves.
         static void AssertTip(Control c, Action hover, Action leave, Action<bool> showTip, string title, string text)
         {
-            using (var form = new Form())
+            using (ShowOnForm(c))
             {
-                form.Controls.Add(c);
-                form.Show();
                 var tip = (ToolTip)c.GetType().BaseType.GetField("tip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
                 // Mono's ToolTip shows its text in this window.
                 var window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tip);
@@ -176,6 +180,30 @@ namespace Tests
                 leave();
                 Assert.False(window.Visible);
             }
+        }
+
+        // Each setter of what OnPaint draws invalidates the shown control, so that the change shows.
+        static void AssertEachInvalidates(Control c, params Action[] setters)
+        {
+            using (ShowOnForm(c))
+            {
+                int invalidated = 0;
+                c.Invalidated += (sender, e) => invalidated++;
+                foreach (var set in setters)
+                {
+                    int before = invalidated;
+                    set();
+                    Assert.True(invalidated > before, "a setter did not invalidate the control");
+                }
+            }
+        }
+
+        static Form ShowOnForm(Control c)
+        {
+            var form = new Form();
+            form.Controls.Add(c);
+            form.Show();
+            return form;
         }
     }
 }

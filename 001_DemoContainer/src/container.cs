@@ -10,9 +10,6 @@ namespace DemoContainer
     {
         //使用的属性
         private int minValue;     //最小值
-        /// <summary>
-        /// None of the setters call Invalidate, so a change shows only on the next repaint.
-        /// </summary>
         private float curValue;   //当前值
         private int interval = 2;  //刻度间隔数
         private int maxValue = 100; //最大值
@@ -38,6 +35,7 @@ namespace DemoContainer
             set
             {
                 interval = value;
+                this.Invalidate();
             }
         }
         /// <summary>
@@ -52,6 +50,7 @@ namespace DemoContainer
             set
             {
                 minValue = value;
+                this.Invalidate();
             }
         }
 
@@ -61,7 +60,7 @@ namespace DemoContainer
         public int MaxValue
         {
             get { return this.maxValue; }
-            set { this.maxValue = value; }
+            set { this.maxValue = value; this.Invalidate(); }
         }
 
         /// <summary>
@@ -76,6 +75,7 @@ namespace DemoContainer
             set
             {
                 this.curValue = value;
+                this.Invalidate();
             }
         }
 
@@ -85,7 +85,7 @@ namespace DemoContainer
         public Color ThermoColor
         {
             get { return this.thermoColor; }
-            set { this.thermoColor = value; }
+            set { this.thermoColor = value; this.Invalidate(); }
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace DemoContainer
         /// </summary>
         public Color BackGroundColor
         {
-            set { this.backGroundColor = value; }
+            set { this.backGroundColor = value; this.Invalidate(); }
             get { return this.backGroundColor; }
         }
 
@@ -103,7 +103,7 @@ namespace DemoContainer
         public Font ThermoFont
         {
             get { return this.thermoFont; }
-            set { this.thermoFont = value; }
+            set { this.thermoFont = value; this.Invalidate(); }
         }
 
         /// <summary>

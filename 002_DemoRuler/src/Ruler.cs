@@ -20,6 +20,7 @@ namespace DemoRuler
             set
             {
                 interval = value;
+                Invalidate();
             }
         }
         /// <summary>
@@ -30,7 +31,7 @@ namespace DemoRuler
         public int MinValue
         {
             get { return minValue; }
-            set { minValue = value; }
+            set { minValue = value; Invalidate(); }
         }
         /// <summary>
         /// 最大值
@@ -38,7 +39,7 @@ namespace DemoRuler
         public int MaxValue
         {
             get { return maxValue; }
-            set { maxValue = value; }
+            set { maxValue = value; Invalidate(); }
         }
         /// <summary>
         /// 当前值
@@ -47,7 +48,7 @@ namespace DemoRuler
         public float CurValue
         {
             get { return curValue; }
-            set { curValue = value; }
+            set { curValue = value; Invalidate(); }
         }
         /// <summary>
         /// 温度条填充颜色
@@ -56,7 +57,7 @@ namespace DemoRuler
         public Color ThermoColor
         {
             get { return thermoColor; }
-            set { thermoColor = value; }
+            set { thermoColor = value; Invalidate(); }
         }
         /// <summary>
         /// 温度条背景色
@@ -65,7 +66,7 @@ namespace DemoRuler
         public Color BackGroundColor
         {
             get { return backGroundColor; }
-            set { backGroundColor = value; }
+            set { backGroundColor = value; Invalidate(); }
         }
         /// <summary>
         /// 刻度线显示的字体
@@ -74,7 +75,7 @@ namespace DemoRuler
         public Font ThermoFont
         {
             get { return thermoFont; }
-            set { thermoFont = value; }
+            set { thermoFont = value; Invalidate(); }
         }
         /// <summary>
         /// Tip提示的窗口标题

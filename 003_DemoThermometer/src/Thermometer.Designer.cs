@@ -28,37 +28,37 @@ namespace DemoThermometer
         public int Interval
         {
             get { return interval; }
-            set { interval = value; }
+            set { interval = value; Invalidate(); }
         }
         public int MinValue
         {
             get { return minValue; }
-            set { minValue = value; }
+            set { minValue = value; Invalidate(); }
         }
         public int MaxValue
         {
             get { return maxValue; }
-            set { maxValue = value; }
+            set { maxValue = value; Invalidate(); }
         }
         public float CurValue
         {
             get { return curValue; }
-            set { curValue = value; }
+            set { curValue = value; Invalidate(); }
         }
         public System.Drawing.Color ThermoColor
         {
             get { return thermoColor; }
-            set { thermoColor = value; }
+            set { thermoColor = value; Invalidate(); }
         }
         public System.Drawing.Color BackGroundColor
         {
             get { return backGroundColor; }
-            set { backGroundColor = value; }
+            set { backGroundColor = value; Invalidate(); }
         }
         public System.Drawing.Font ThermoFont
         {
             get { return thermoFont; }
-            set { thermoFont = value; }
+            set { thermoFont = value; Invalidate(); }
         }
         public string ThermoTitle
         {
