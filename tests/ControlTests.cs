@@ -49,8 +49,7 @@ namespace Tests
                     AssertLabel(shot, c.ThermoFont, labels[i], 5, i * 26);
                 }
             }
-            AssertEachInvalidates(c, () => c.Interval = 4, () => c.MinValue = 10, () => c.MaxValue = 90, () => c.CurValue = 20,
-                () => c.ThermoColor = Color.Green, () => c.BackGroundColor = Color.Yellow, () => c.ThermoFont = SystemFonts.DefaultFont);
+            AssertSettersInvalidate(c);
         }
 
         [Fact]
@@ -77,8 +76,7 @@ namespace Tests
                 AssertLabel(shot, r.ThermoFont, "0", 5, 5);
                 AssertLabel(shot, r.ThermoFont, "12", 182, 5);
             }
-            AssertEachInvalidates(r, () => r.Interval = 4, () => r.MinValue = 1, () => r.MaxValue = 9, () => r.CurValue = 2,
-                () => r.ThermoColor = Color.Green, () => r.BackGroundColor = Color.Yellow, () => r.ThermoFont = SystemFonts.DefaultFont);
+            AssertSettersInvalidate(r);
         }
 
         [Fact]
@@ -115,8 +113,7 @@ namespace Tests
                 AssertLabel(shot, t.ThermoFont, "60", 1, 0);
                 AssertLabel(shot, t.ThermoFont, "-40", 1, 120);
             }
-            AssertEachInvalidates(t, () => t.Interval = 4, () => t.MinValue = 0, () => t.MaxValue = 40, () => t.CurValue = 30,
-                () => t.ThermoColor = Color.Green, () => t.BackGroundColor = Color.Yellow, () => t.ThermoFont = SystemFonts.DefaultFont);
+            AssertSettersInvalidate(t);
         }
 
         [Fact]
@@ -183,17 +180,18 @@ namespace Tests
         }
 
         // Each setter of what OnPaint draws invalidates the shown control, so that the change shows.
-        static void AssertEachInvalidates(Control c, params Action[] setters)
+        static void AssertSettersInvalidate(Control c)
         {
             using (ShowOnForm(c))
             {
                 int invalidated = 0;
                 c.Invalidated += (sender, e) => invalidated++;
-                foreach (var set in setters)
+                foreach (var name in new[] { "Interval", "MinValue", "MaxValue", "CurValue", "ThermoColor", "BackGroundColor", "ThermoFont" })
                 {
+                    var property = c.GetType().GetProperty(name);
                     int before = invalidated;
-                    set();
-                    Assert.True(invalidated > before, "a setter did not invalidate the control");
+                    property.SetValue(c, property.GetValue(c));
+                    Assert.True(invalidated > before, name + " did not invalidate the control");
                 }
             }
         }
