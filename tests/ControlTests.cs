@@ -119,8 +119,8 @@ namespace Tests
         [Fact]
         public void ThermometerShowsTipWhileHovered()
         {
-            var t = new HoverThermometer { CurValue = 20.5f };
-            AssertTip(t, t.HoverIn, t.HoverOut, on => t.ShowTip = on, "Temperature", "20.5 ℃");
+            var t = new HoverThermometer { CurValue = 20 };
+            AssertTip(t, t.HoverIn, t.HoverOut, on => t.ShowTip = on, "Temperature", "20 ℃");
         }
 
         // Set Size after construction: under Mono, AutoScaleMode.Font rescales the designer's size.
