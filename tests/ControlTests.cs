@@ -42,7 +42,7 @@ namespace Tests
                 AssertColor(c.BackColor, shot, 60, 48);
                 AssertColor(Color.Blue, shot, 60, 49);
                 AssertColor(Color.Blue, shot, 60, 89);
-                string[] labels = { "100", "67", "34", "1" };
+                string[] labels = { "100", "67", "34", "0" };
                 for (int i = 0; i <= 3; i++)
                 {
                     AssertColor(Color.Black, shot, 32, i * 26 + 10);

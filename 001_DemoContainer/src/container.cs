@@ -146,13 +146,15 @@ namespace DemoContainer
             // and 10 px above and below.
             int w = this.Width - 45;
             int h = this.Height - 2 * 10;
+            base.OnPaint(e);
             Graphics g = e.Graphics;
             int xPoint = 35;  //温度计的左坐标
             int yPoint = 10;  //温度计的上坐标
 
             g.DrawRectangle(Pens.Black, new Rectangle(xPoint, yPoint - 1, w, h + 1));//绘制温度计
             // The strip spans y = yPoint-2 to yPoint and erases the frame's top line at yPoint-1.
-            g.FillRectangle(new SolidBrush(backGroundColor), new Rectangle(xPoint - 1, yPoint - 2, w + 2, 3));//遮盖外轮廓线上边与外边的间隙
+            using (var brush = new SolidBrush(backGroundColor))
+                g.FillRectangle(brush, new Rectangle(xPoint - 1, yPoint - 2, w + 2, 3));//遮盖外轮廓线上边与外边的间隙
 
             int LineLength = 5;
             int LinePointX = xPoint - LineLength;//刻度线的起始x坐标
@@ -160,14 +162,12 @@ namespace DemoContainer
             // = 3 each step is 26, so the lowest tick lands at 78, 2 px above the frame bottom.
             int interHight = h / interval;//将温度柱分为等分,即每一等分的高度
             int valueOfInter = maxValue - minValue;//温度计最大值与最小值之间的差值
-            // Also truncated: a range of 100 over 3 steps gives 33, so the labels read 100, 67,
-            // 34, 1 rather than ending at MinValue.
-            int interV = valueOfInter / interval;//每一等分刻度上的值
 
             for (int i = 0; i <= interval; i++)//画刻度线
             {
                 g.DrawLine(Pens.Black, new Point(LinePointX, i * interHight + yPoint), new Point(LinePointX + LineLength, i * interHight + yPoint));
-                g.DrawString((maxValue - interV * i).ToString(), thermoFont, new SolidBrush(this.ForeColor), new Point(LinePointX - 25, i * interHight + yPoint - 10));//刻度线上的值
+                using (var brush = new SolidBrush(this.ForeColor))
+                    g.DrawString((maxValue - valueOfInter * i / interval).ToString(), thermoFont, brush, new Point(LinePointX - 25, i * interHight + yPoint - 10));//刻度线上的值
             }
 
             int tuW = w;//温度柱的宽度
@@ -180,11 +180,13 @@ namespace DemoContainer
             // 80-39 = 41.
             float per2 = (float)(h - per * interHight * interval); //温度柱的高度
 
-            g.FillRectangle(new SolidBrush(thermoColor), new RectangleF(xPoint, tuH, tuW, per2));  //绘制温度柱
+            using (var brush = new SolidBrush(thermoColor))
+                g.FillRectangle(brush, new RectangleF(xPoint, tuH, tuW, per2));  //绘制温度柱
         }
 
         protected override void OnMouseHover(EventArgs e)
         {
+            base.OnMouseHover(e);
             if (ShowTip)
             {
                 // Client coordinates of this control.
@@ -200,6 +202,7 @@ namespace DemoContainer
         }
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             if (ShowTip)
             {
                 tip.Hide(this);

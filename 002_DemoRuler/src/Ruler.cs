@@ -121,13 +121,15 @@ namespace DemoRuler
             // w=180, h=30, so y=25, height=6 and ticks start at yy=20.
             int w = this.Width - 20;
             int h = this.Height - 10;
+            base.OnPaint(e);
             Graphics g = e.Graphics;
             //绘制线性渐变条，最佳尺寸为200*40
             int x = 10;
             int y = h / 2 + 10;
             int width = w;
             int height = h / 5;
-            g.FillRectangle(new SolidBrush(backGroundColor), new Rectangle(x, y, width, height));
+            using (var brush = new SolidBrush(backGroundColor))
+                g.FillRectangle(brush, new Rectangle(x, y, width, height));
             g.DrawRectangle(Pens.Black, new Rectangle(x, y, width, height));
             int num = 5;
             int yy = y - num;
@@ -136,27 +138,27 @@ namespace DemoRuler
             // intervals gives d=15, so the ticks span only 180 px.
             int d = width / interval;
             int dd = maxValue - minValue;
-            // Labels step by the truncated quotient. With Min 0, Max 100 and Interval 12, the step
-            // is 8 and the last label reads 96.
-            int ddd = dd / interval;
             //绘制刻度
             for (int i = 0; i <= interval; i++)
             {
                 g.DrawLine(Pens.Black, new Point(i * d + x, yy), new Point(i * d + x, y));
-                string str = (minValue + ddd * i).ToString();
+                string str = (minValue + dd * i / interval).ToString();
                 // Labels are shifted left by more px the more digits they have, so each one sits
                 // roughly over its tick.
                 if (str.Length >= 3)
                 {
-                    g.DrawString(str, thermoFont, new SolidBrush(this.ForeColor), new Point(i * d + x - 13, yy - 15));
+                    using (var brush = new SolidBrush(this.ForeColor))
+                        g.DrawString(str, thermoFont, brush, new Point(i * d + x - 13, yy - 15));
                 }
                 else if (str.Length == 2)
                 {
-                    g.DrawString(str, thermoFont, new SolidBrush(this.ForeColor), new Point(i * d + x - 8, yy - 15));
+                    using (var brush = new SolidBrush(this.ForeColor))
+                        g.DrawString(str, thermoFont, brush, new Point(i * d + x - 8, yy - 15));
                 }
                 else
                 {
-                    g.DrawString(str, thermoFont, new SolidBrush(this.ForeColor), new Point(i * d + x - 5, yy - 15));
+                    using (var brush = new SolidBrush(this.ForeColor))
+                        g.DrawString(str, thermoFont, brush, new Point(i * d + x - 5, yy - 15));
                 }
             }
             //绘制当前值
@@ -167,7 +169,8 @@ namespace DemoRuler
             // Scaling by d*interval rather than width keeps the bar's end aligned with the ticks.
             // In the default case, 0.5 * 15 * 12 = 90 px.
             float num2 = num1 * d * interval;
-            g.FillRectangle(new SolidBrush(ThermoColor), new RectangleF(x, y, num2, rate));
+            using (var brush = new SolidBrush(ThermoColor))
+                g.FillRectangle(brush, new RectangleF(x, y, num2, rate));
         }
         /// <summary>
         /// 鼠标悬停提示
@@ -175,6 +178,7 @@ namespace DemoRuler
         /// <param name="e"></param>
         protected override void OnMouseHover(EventArgs e)
         {
+            base.OnMouseHover(e);
             if (showTip == true)
             {
                 int xx = 10;//x轴提示显示向前向后偏移量
@@ -194,6 +198,7 @@ namespace DemoRuler
         /// <param name="e"></param>
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             if (showTip == true)
             {
                 tip.Hide(this);
@@ -201,6 +206,10 @@ namespace DemoRuler
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

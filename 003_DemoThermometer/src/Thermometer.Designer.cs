@@ -83,6 +83,10 @@ namespace DemoThermometer
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

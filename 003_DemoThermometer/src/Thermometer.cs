@@ -19,6 +19,7 @@ namespace DemoThermometer
             var clientWidth = Width - 10;
             var clientHeight = Height - 20;
 
+            base.OnPaint(e);
             Graphics g = e.Graphics;
 
             //水银柱位置及大小
@@ -29,10 +30,12 @@ namespace DemoThermometer
             int cHeight = clientHeight - cWidth * 2;
 
             //绘制水银柱背景
-            g.FillRectangle(new SolidBrush(backGroundColor), new Rectangle(referValue - cWidth / 2, top, cWidth, cHeight));  //绘制水银柱背景
+            using (var brush = new SolidBrush(backGroundColor))
+                g.FillRectangle(brush, new Rectangle(referValue - cWidth / 2, top, cWidth, cHeight));  //绘制水银柱背景
 
             // The bulb is raised 2 px so it overlaps the column base.
-            g.FillPie(new SolidBrush(thermoColor), new Rectangle(referValue - cWidth, top + cHeight - 2, cWidth * 2, cWidth * 2), 0, 360);
+            using (var brush = new SolidBrush(thermoColor))
+                g.FillPie(brush, new Rectangle(referValue - cWidth, top + cHeight - 2, cWidth * 2, cWidth * 2), 0, 360);
 
             int lineLength = 5;
             int x = referValue - cWidth / 2 - lineLength;
@@ -40,17 +43,16 @@ namespace DemoThermometer
             //绘制刻度
             int spTick = cHeight / interval;      //刻度间隔
             int spNum = maxValue - minValue;      //温度数目
-            // Interval must be nonzero. Labels step evenly only when maxValue - minValue is a
-            // multiple of interval.
-            int spSpan = spNum / interval;
 
-            // Draws interval + 1 ticks, with the topmost labelled maxValue.
+            // Draws interval + 1 ticks, labelled from maxValue down to minValue. Interval must be
+            // nonzero.
             for (int i = 0; i <= interval; i++)
             {
                 //绘制刻度
                 g.DrawLine(Pens.Black, new Point(x, i * spTick + top), new Point(x + lineLength, i * spTick + top));
                 //绘制温度
-                g.DrawString((maxValue - spSpan * i).ToString(), thermoFont, new SolidBrush(ForeColor), new Point(x - 25, i * spTick + top - 10));
+                using (var brush = new SolidBrush(ForeColor))
+                    g.DrawString((maxValue - spNum * i / interval).ToString(), thermoFont, brush, new Point(x - 25, i * spTick + top - 10));
             }
 
             int curCw = cWidth;
@@ -64,11 +66,13 @@ namespace DemoThermometer
             float curTemp = (proportion * spTick * interval) + top;          //当前温度的纵坐标y
             float curheight = cHeight - proportion * spTick * interval;             //绘制的高度（从底部开始）        
 
-            g.FillRectangle(new SolidBrush(thermoColor), new RectangleF(referValue - curCw / 2, curTemp, curCw, curheight));
+            using (var brush = new SolidBrush(thermoColor))
+                g.FillRectangle(brush, new RectangleF(referValue - curCw / 2, curTemp, curCw, curheight));
         }
 
         protected override void OnMouseHover(System.EventArgs e)
         {
+            base.OnMouseHover(e);
              if (showTip)
             {
                 var x = Width / 2;
@@ -84,6 +88,7 @@ namespace DemoThermometer
 
         protected override void OnMouseLeave(System.EventArgs e)
         {
+            base.OnMouseLeave(e);
             if (showTip)
             {
                 tip.Hide(this);
