@@ -17,7 +17,7 @@ namespace DemoContainer
         private Color backGroundColor = SystemColors.Control; //背景颜色
         private Font thermoFont = new System.Drawing.Font("宋体", 10, FontStyle.Regular);   //字体
         private string thermoTitle = "Container";  //标题
-        private string thermounit = "mm"; //温度单位
+        private string thermoUnit = "mm"; //温度单位
         private bool showTip;
         ToolTip tip = new ToolTip();
 
@@ -120,8 +120,8 @@ namespace DemoContainer
         /// </summary>
         public string ThermoUnit
         {
-            get { return this.thermounit; }
-            set { this.thermounit = value; }
+            get { return this.thermoUnit; }
+            set { this.thermoUnit = value; }
         }
         /// <summary>
         /// 获取或设置是否显示提示
@@ -192,7 +192,7 @@ namespace DemoContainer
                 // Client coordinates of this control.
                 int x = 45, y = 10;  //Top坐标
                 StringBuilder showBuilder = new StringBuilder();
-                showBuilder.AppendLine(string.Format("{0} {1}", curValue, thermounit));
+                showBuilder.AppendLine(string.Format("{0} {1}", curValue, thermoUnit));
                 tip.ToolTipTitle = thermoTitle;
                 tip.IsBalloon = true;
                 tip.UseFading = true;

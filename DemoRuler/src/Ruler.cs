@@ -89,11 +89,11 @@ namespace DemoRuler
         /// <summary>
         /// Tip中显示值的单位
         /// </summary>
-        private string thermounit = "";
+        private string thermoUnit = "";
         public string ThermoUnit
         {
-            get { return thermounit; }
-            set { thermounit = value; }
+            get { return thermoUnit; }
+            set { thermoUnit = value; }
         }
         /// <summary>
         /// 是否显示Tip提示
@@ -184,7 +184,7 @@ namespace DemoRuler
                 int xx = 10;//x轴提示显示向前向后偏移量
                 int yy = 2;//y轴提示显示向上向下偏移量
                 StringBuilder sb = new StringBuilder();
-                sb.AppendLine(String.Format("{0} {1}", curValue, thermounit));
+                sb.AppendLine(String.Format("{0} {1}", curValue, thermoUnit));
                 tip.ToolTipTitle = thermoTitle;//设置提示框的标题
                 tip.IsBalloon = true;
                 tip.UseFading = true;

@@ -19,7 +19,7 @@ namespace DemoThermometer
 
         private string thermoTitle = "Temperature";
 
-        private string thermounit = "℃";
+        private string thermoUnit = "℃";
 
         private bool showTip = false;
 
@@ -68,8 +68,8 @@ namespace DemoThermometer
 
         public string ThermoUnit
         {
-            get { return thermounit; }
-            set { thermounit = value; }
+            get { return thermoUnit; }
+            set { thermoUnit = value; }
         }
 
         public bool ShowTip

@@ -78,7 +78,7 @@ namespace DemoThermometer
                 var x = Width / 2;
                 var y = ((Height - 50) / 2);
                 StringBuilder str = new StringBuilder();
-                str.AppendLine(string.Format("{0} {1}", curValue, thermounit));
+                str.AppendLine(string.Format("{0} {1}", curValue, thermoUnit));
                 tip.ToolTipTitle = thermoTitle;
                 tip.IsBalloon = true;
                 tip.UseFading = true;
