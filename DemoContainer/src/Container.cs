@@ -156,32 +156,31 @@ namespace DemoContainer
             using (var brush = new SolidBrush(backGroundColor))
                 g.FillRectangle(brush, new Rectangle(xPoint - 1, yPoint - 2, w + 2, 3));//遮盖外轮廓线上边与外边的间隙
 
-            int LineLength = 5;
-            int LinePointX = xPoint - LineLength;//刻度线的起始x坐标
+            int lineLength = 5;
+            int linePointX = xPoint - lineLength;//刻度线的起始x坐标
             // Integer division, so interval must not be 0 or this throws. With h = 80 and interval
             // = 3 each step is 26, so the lowest tick lands at 78, 2 px above the frame bottom.
-            int interHight = h / interval;//将温度柱分为等分,即每一等分的高度
-            int valueOfInter = maxValue - minValue;//温度计最大值与最小值之间的差值
+            int interHeight = h / interval;//将温度柱分为等分,即每一等分的高度
+            int valueRange = maxValue - minValue;//温度计最大值与最小值之间的差值
 
             for (int i = 0; i <= interval; i++)//画刻度线
             {
-                g.DrawLine(Pens.Black, new Point(LinePointX, i * interHight + yPoint), new Point(LinePointX + LineLength, i * interHight + yPoint));
+                g.DrawLine(Pens.Black, new Point(linePointX, i * interHeight + yPoint), new Point(linePointX + lineLength, i * interHeight + yPoint));
                 using (var brush = new SolidBrush(this.ForeColor))
-                    g.DrawString((maxValue - valueOfInter * i / interval).ToString(), thermoFont, brush, new Point(LinePointX - 25, i * interHight + yPoint - 10));//刻度线上的值
+                    g.DrawString((maxValue - valueRange * i / interval).ToString(), thermoFont, brush, new Point(linePointX - 25, i * interHeight + yPoint - 10));//刻度线上的值
             }
 
-            int tuW = w;//温度柱的宽度
             // Share of the range above the reading. This is float division, so equal MinValue and
             // MaxValue give Infinity or NaN rather than an exception.
-            float per = (float)(maxValue - curValue) / (float)valueOfInter;
-            float tuH = per * interHight * interval + yPoint;  //温度柱的上坐标
-            // Scaled by interHight * interval, not h, so the column top lines up with the ticks.
+            float per = (maxValue - curValue) / valueRange;
+            float columnTop = per * interHeight * interval + yPoint;  //温度柱的上坐标
+            // Scaled by interHeight * interval, not h, so the column top lines up with the ticks.
             // For range 0–100, reading 50, h = 80, interval 3: top = 0.5*78+10 = 49, height =
             // 80-39 = 41.
-            float per2 = (float)(h - per * interHight * interval); //温度柱的高度
+            float columnHeight = h - per * interHeight * interval; //温度柱的高度
 
             using (var brush = new SolidBrush(thermoColor))
-                g.FillRectangle(brush, new RectangleF(xPoint, tuH, tuW, per2));  //绘制温度柱
+                g.FillRectangle(brush, new RectangleF(xPoint, columnTop, w, columnHeight));  //绘制温度柱
         }
 
         protected override void OnMouseHover(EventArgs e)
