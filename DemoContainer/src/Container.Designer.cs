@@ -34,11 +34,11 @@ namespace DemoContainer
         {
             this.SuspendLayout();
             // 
-            // UserControl1
+            // Container
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Name = "UserControl1";
+            this.Name = "Container";
             this.Size = new System.Drawing.Size(100, 100);
             this.ResumeLayout(false);
 
