@@ -118,59 +118,57 @@ namespace DemoRuler
         protected override void OnPaint(PaintEventArgs e)
         {
             // Ticks and the bar are inset 10 px on each side. For the default 200x40 control,
-            // w=180, h=30, so y=25, height=6 and ticks start at yy=20.
-            int w = this.Width - 20;
+            // width=180, h=30, so y=25, height=6 and ticks start at tickTop=20.
+            int width = this.Width - 20;
             int h = this.Height - 10;
             base.OnPaint(e);
             Graphics g = e.Graphics;
             //绘制线性渐变条，最佳尺寸为200*40
             int x = 10;
             int y = h / 2 + 10;
-            int width = w;
             int height = h / 5;
             using (var brush = new SolidBrush(backGroundColor))
                 g.FillRectangle(brush, new Rectangle(x, y, width, height));
             g.DrawRectangle(Pens.Black, new Rectangle(x, y, width, height));
-            int num = 5;
-            int yy = y - num;
+            int tickLength = 5;
+            int tickTop = y - tickLength;
             // Interval must be positive, since zero throws DivideByZeroException here. Integer
             // division can leave the last tick short of the right edge: width 185 with 12
-            // intervals gives d=15, so the ticks span only 180 px.
-            int d = width / interval;
-            int dd = maxValue - minValue;
+            // intervals gives tickSpacing=15, so the ticks span only 180 px.
+            int tickSpacing = width / interval;
+            int valueRange = maxValue - minValue;
             //绘制刻度
             for (int i = 0; i <= interval; i++)
             {
-                g.DrawLine(Pens.Black, new Point(i * d + x, yy), new Point(i * d + x, y));
-                string str = (minValue + dd * i / interval).ToString();
+                g.DrawLine(Pens.Black, new Point(i * tickSpacing + x, tickTop), new Point(i * tickSpacing + x, y));
+                string str = (minValue + valueRange * i / interval).ToString();
                 // Labels are shifted left by more px the more digits they have, so each one sits
                 // roughly over its tick.
                 if (str.Length >= 3)
                 {
                     using (var brush = new SolidBrush(this.ForeColor))
-                        g.DrawString(str, thermoFont, brush, new Point(i * d + x - 13, yy - 15));
+                        g.DrawString(str, thermoFont, brush, new Point(i * tickSpacing + x - 13, tickTop - 15));
                 }
                 else if (str.Length == 2)
                 {
                     using (var brush = new SolidBrush(this.ForeColor))
-                        g.DrawString(str, thermoFont, brush, new Point(i * d + x - 8, yy - 15));
+                        g.DrawString(str, thermoFont, brush, new Point(i * tickSpacing + x - 8, tickTop - 15));
                 }
                 else
                 {
                     using (var brush = new SolidBrush(this.ForeColor))
-                        g.DrawString(str, thermoFont, brush, new Point(i * d + x - 5, yy - 15));
+                        g.DrawString(str, thermoFont, brush, new Point(i * tickSpacing + x - 5, tickTop - 15));
                 }
             }
             //绘制当前值
-            int rate = height;
             // curValue is a float, so this division keeps the fraction. A value of 6 on a 0–12
             // scale gives 0.5.
-            float num1 = (curValue - minValue) / dd;
-            // Scaling by d*interval rather than width keeps the bar's end aligned with the ticks.
-            // In the default case, 0.5 * 15 * 12 = 90 px.
-            float num2 = num1 * d * interval;
+            float proportion = (curValue - minValue) / valueRange;
+            // Scaling by tickSpacing * interval rather than width keeps the bar's end aligned with
+            // the ticks. In the default case, 0.5 * 15 * 12 = 90 px.
+            float barWidth = proportion * tickSpacing * interval;
             using (var brush = new SolidBrush(ThermoColor))
-                g.FillRectangle(brush, new RectangleF(x, y, num2, rate));
+                g.FillRectangle(brush, new RectangleF(x, y, barWidth, height));
         }
         /// <summary>
         /// 鼠标悬停提示
@@ -179,7 +177,7 @@ namespace DemoRuler
         protected override void OnMouseHover(EventArgs e)
         {
             base.OnMouseHover(e);
-            if (showTip == true)
+            if (showTip)
             {
                 int xx = 10;//x轴提示显示向前向后偏移量
                 int yy = 2;//y轴提示显示向上向下偏移量
@@ -199,7 +197,7 @@ namespace DemoRuler
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
-            if (showTip == true)
+            if (showTip)
             {
                 tip.Hide(this);
             }
